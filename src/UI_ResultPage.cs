@@ -746,7 +746,7 @@ public class UI_ResultPage : MonoBehaviour {
 			BG_AudioPlayer.Play();
 
 			//Result - CorrectRate
-			ResultCorrectRateNumber.SetNumber(0.5f,result_CorrectRate);
+			ResultCorrectRateNumber.NumberTo(0.5f,result_CorrectRate);
 			yield return new WaitForSeconds(0.25f);
 
 			//Result - New Score
@@ -780,7 +780,7 @@ public class UI_ResultPage : MonoBehaviour {
 			BG_AudioPlayer.Play();
 
 			//Result - CorrectRate
-			ResultCorrectRateNumber.SetNumber(0.5f,result_CorrectRate);
+			ResultCorrectRateNumber.NumberTo(0.5f,result_CorrectRate);
 			yield return new WaitForSeconds(0.5f);
 
 
