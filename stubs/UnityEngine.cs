@@ -427,7 +427,7 @@ namespace UnityEngine
 			SceneName = sceneName;
 			depth++;
 			List<Component> made = scripts.Select(t => Add(new GameObject(t.Name), t, false)).ToList();
-			made.ForEach(Wire);
+			made.ForEach(c => Wire(c, false));
 			setup?.Invoke();
 			depth--;
 			Wake();
@@ -551,7 +551,7 @@ namespace UnityEngine
 			}
 			if (wire)
 			{
-				Wire(c);
+				Wire(c, true);
 			}
 			depth--;
 			Wake();
@@ -580,10 +580,11 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Gives every empty inspector field a blank object named after it: art a placeholder, an engine
-		/// component its own object, a project script the scene's one instance (one each where a script
-		/// holds several of that type), an array 40 such elements.
+		/// component its own object under the script's, a project script the scene's one instance (one each where a script
+		/// holds several of that type, and in a prefab or an added component, whose fields are its own),
+		/// an array 40 such elements.
 		/// </summary>
-		internal static void Wire(Component c)
+		internal static void Wire(Component c, bool own)
 		{
 			if (!(c is MonoBehaviour) || IsEngineType(c.GetType()))
 			{
@@ -593,34 +594,34 @@ namespace UnityEngine
 			List<FieldInfo> fields = c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(Wired).ToList();
 			foreach (FieldInfo f in fields.Where(f => f.GetValue(c) == null))
 			{
-				bool several = fields.Count(g => g.FieldType == f.FieldType) > 1;
+				bool several = own || fields.Count(g => g.FieldType == f.FieldType) > 1;
 				if (f.FieldType.IsArray)
 				{
 					Array array = Array.CreateInstance(f.FieldType.GetElementType(), 40);
 					for (int i = 0; i < 40; i++)
 					{
-						array.SetValue(Blank(f.FieldType.GetElementType(), f.Name, true), i);
+						array.SetValue(Blank(f.FieldType.GetElementType(), f.Name, true, c), i);
 					}
 					f.SetValue(c, array);
 				}
 				else
 				{
-					f.SetValue(c, Blank(f.FieldType, f.Name, several));
+					f.SetValue(c, Blank(f.FieldType, f.Name, several, c));
 				}
 			}
 			depth--;
 			Wake();
 		}
 
-		static Object Blank(Type type, string name, bool own)
+		static Object Blank(Type type, string name, bool own, Component owner)
 		{
 			if (type == typeof(GameObject))
 			{
-				return new GameObject(name);
+				return Child(name, owner);
 			}
 			if (typeof(Transform).IsAssignableFrom(type))
 			{
-				return new GameObject(name).transform;
+				return Child(name, owner).transform;
 			}
 			if (!typeof(Component).IsAssignableFrom(type))
 			{
@@ -632,7 +633,17 @@ namespace UnityEngine
 			{
 				return one;
 			}
-			return Add(new GameObject(name), type, true);
+			Component made = Add(Child(name, owner), type, false);
+			Wire(made, own);
+			return made;
+		}
+
+		/// <summary>A field's object sits under the object of the script that holds the field.</summary>
+		static GameObject Child(string name, Component owner)
+		{
+			GameObject child = new GameObject(name);
+			child.transform.SetParent(owner.transform, false);
+			return child;
 		}
 
 		/// <summary>A copy of the object with the same components and value fields, wired afresh.</summary>
@@ -653,7 +664,7 @@ namespace UnityEngine
 						f.SetValue(made, f.GetValue(c));
 					}
 				}
-				Wire(made);
+				Wire(made, true);
 			}
 			depth--;
 			Wake();

@@ -140,13 +140,14 @@ public static class Program
 		field.text = text;
 	}
 
-	/// <summary>show: the scene's name, then every active Text with text.</summary>
+	/// <summary>show: the scene's name, then every active Text with text, then an empty line.</summary>
 	static void Show()
 	{
 		Console.WriteLine(Engine.SceneName);
 		foreach (Text text in Engine.Components.OfType<Text>().Where(t => t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.text)))
 		{
-			Console.WriteLine(text.gameObject.name + ": " + text.text);
+			Console.WriteLine(text.gameObject.name + ": " + text.text.Replace('\n', ' '));
 		}
+		Console.WriteLine();
 	}
 }
