@@ -129,17 +129,15 @@ public static class Program
 	static MethodInfo Handler(MonoBehaviour c, string method) =>
 		c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).FirstOrDefault(m => m.Name == method && m.DeclaringType.Assembly != typeof(Engine).Assembly);
 
-	/// <summary>type Name text: sets the text of the InputField whose object is called Name.</summary>
+	/// <summary>type Name text: sets the text of the input fields whose object is called Name.</summary>
 	static void Type(string name, string text)
 	{
-		InputField field = Engine.Components.OfType<InputField>().FirstOrDefault(f => f.gameObject.name == name && f.gameObject.activeInHierarchy)
-			?? Engine.Components.OfType<InputField>().FirstOrDefault(f => f.gameObject.name == name);
-		if (field == null)
+		List<InputField> fields = Engine.Components.OfType<InputField>().Where(f => f.gameObject.name == name).ToList();
+		if (fields.Count == 0)
 		{
 			Console.WriteLine("no input field: " + name);
-			return;
 		}
-		field.text = text;
+		fields.ForEach(f => f.text = text);
 	}
 
 	/// <summary>show: the scene's name, then every active Text with text, then an empty line.</summary>

@@ -2,14 +2,15 @@ using System.Diagnostics;
 using System.Text.Json;
 
 /// <summary>
-/// Runs the console player (stubs/Player) as the game starts, on fresh GAME_DATA and PARSE_DATA
-/// folders, feeding it commands; a second device shares the first one's PARSE_DATA.
+/// The console player (stubs/Player) as a person drives it, on fresh GAME_DATA and PARSE_DATA
+/// folders; a second device shares the first one's PARSE_DATA.
 /// </summary>
 public sealed class Player
 {
 	public readonly string Data = Fresh();
 	public readonly string Parse;
-	public string Errors = "";
+	Process process;
+	Task<string> errors;
 
 	public Player(Player sameServer = null)
 	{
@@ -18,38 +19,97 @@ public sealed class Player
 
 	static string Fresh() => Directory.CreateTempSubdirectory("game").FullName;
 
-	/// <summary>Starts the player, sends the commands and quit, and returns what it printed.</summary>
-	public string Run(params string[] commands)
+	/// <summary>Sends commands, starting the player at Scene_Title first if it isn't running.</summary>
+	public Player Send(params string[] commands)
 	{
-		var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll"))
+		if (process == null)
 		{
-			RedirectStandardInput = true,
-			RedirectStandardOutput = true,
-			RedirectStandardError = true,
-		};
-		start.Environment["GAME_DATA"] = Data;
-		start.Environment["PARSE_DATA"] = Parse;
-		using Process process = Process.Start(start);
-		Task<string> errors = process.StandardError.ReadToEndAsync();
-		process.StandardInput.Write(string.Join("\n", commands) + "\nquit\n");
-		process.StandardInput.Close();
-		string output = process.StandardOutput.ReadToEnd();
+			var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll"))
+			{
+				RedirectStandardInput = true,
+				RedirectStandardOutput = true,
+				RedirectStandardError = true,
+			};
+			start.Environment["GAME_DATA"] = Data;
+			start.Environment["PARSE_DATA"] = Parse;
+			process = Process.Start(start);
+			errors = process.StandardError.ReadToEndAsync();
+		}
+		foreach (string command in commands)
+		{
+			process.StandardInput.WriteLine(command);
+		}
+		return this;
+	}
+
+	/// <summary>What `show` prints: the scene's name, then "Name: text" lines.</summary>
+	public List<string> Show()
+	{
+		Send("show");
+		var lines = new List<string>();
+		for (string line = process.StandardOutput.ReadLine(); !string.IsNullOrEmpty(line); line = process.StandardOutput.ReadLine())
+		{
+			lines.Add(line);
+		}
+		return lines;
+	}
+
+	/// <summary>The shown texts of the objects called name, in order.</summary>
+	public List<string> Texts(string name) =>
+		Show().Where(l => l.StartsWith(name + ": ")).Select(l => l.Substring(name.Length + 2)).ToList();
+
+	public string Text(string name) => Texts(name).FirstOrDefault();
+
+	/// <summary>Ends the player (quit saves); returns the rest of what it printed. No exception may have been logged.</summary>
+	public string Quit()
+	{
+		Send("quit");
+		string rest = process.StandardOutput.ReadToEnd();
 		process.WaitForExit();
-		Errors = errors.Result;
-		Assert.DoesNotContain("Exception", Errors);
-		return output;
+		process = null;
+		Assert.DoesNotContain("Exception", errors.Result);
+		return rest;
 	}
 
 	/// <summary>A saved PlayerPrefs value (int or string), or null.</summary>
 	public object Pref(string key)
 	{
 		string file = Path.Combine(Data, "PlayerPrefs.json");
-		if (!System.IO.File.Exists(file) || !JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(System.IO.File.ReadAllText(file)).TryGetValue(key, out JsonElement value))
+		if (!File.Exists(file) || !JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(file)).TryGetValue(key, out JsonElement value))
 		{
 			return null;
 		}
 		return value.ValueKind == JsonValueKind.Number ? value.GetInt32() : value.GetString();
 	}
 
-	public string File(string name) => System.IO.File.ReadAllText(Path.Combine(Data, name));
+	public string SavedFile(string name) => File.ReadAllText(Path.Combine(Data, name));
+
+	/// <summary>A new player named Amy, in Scene_Menu.</summary>
+	public static Player AtMenu()
+	{
+		var player = new Player();
+		player.Send("wait 2", "tap NextScene", "type NameInputField Amy", "tap Main_Title.InputTextUpdate", "tap NameInputOK", "wait 2");
+		return player;
+	}
+
+	/// <summary>Answers count quiz questions as they come, by the shown correct answer; the listed ones wrongly.</summary>
+	public void Answer(int count, params int[] wrong)
+	{
+		string last = null;
+		for (int question = 0, tries = 0; question < count && tries < 300; tries++)
+		{
+			List<string> shown = Show();
+			string current = string.Join("|", shown.Where(l => l.StartsWith("QuestionCountText") || l.StartsWith("AnswerText")));
+			if (current == last || !current.Contains("QuestionCountText"))
+			{
+				Send("wait 0.5");
+				continue;
+			}
+			List<string> answers = shown.Where(l => l.StartsWith("AnswerText: ")).Select(l => l.Substring(12)).ToList();
+			int right = answers.IndexOf(shown.First(l => l.StartsWith("CorrectAnswerText: ")).Substring(19));
+			Send("wait 1", "tap OnAnswerBtn " + (wrong.Contains(question) ? (right + 1) % 4 : right));
+			last = current;
+			question++;
+		}
+	}
 }
