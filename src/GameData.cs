@@ -23,7 +23,7 @@ public class GameData : MonoBehaviour
 
     public static int UserFaceNum; //玩家大頭貼號碼
     public static int UserAllStar;//玩家所有星星數
-    public static bool CloudToStore = true;//雲端成績
+    public static bool CloudToStore = false;//雲端成績
 
     public static int Chapter = 1;//readygo上哪一關
     public static int Stage = 1;//readygo哪一區

@@ -406,6 +406,7 @@ namespace UnityEngine
 		internal static List<Routine> routines = new List<Routine>();
 		internal static List<Repeat> invokes = new List<Repeat>();
 		static Dictionary<Type, Component> shared = new Dictionary<Type, Component>();
+		static Dictionary<string, GameObject> named = new Dictionary<string, GameObject>();
 		static List<MonoBehaviour> pending = new List<MonoBehaviour>();
 		static int depth;
 		static string nextScene;
@@ -425,6 +426,7 @@ namespace UnityEngine
 		public static void Build(string sceneName, Type[] scripts, Action setup)
 		{
 			SceneName = sceneName;
+			Debug.Log("scene: " + sceneName);
 			depth++;
 			List<Component> made = scripts.Select(t => Add(new GameObject(t.Name), t, false)).ToList();
 			made.ForEach(c => Wire(c, false));
@@ -474,6 +476,7 @@ namespace UnityEngine
 				routines.Clear();
 				invokes.Clear();
 				shared.Clear();
+				named.Clear();
 				SceneBuilder(name);
 			}
 		}
@@ -579,10 +582,11 @@ namespace UnityEngine
 			&& typeof(Object).IsAssignableFrom(f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType);
 
 		/// <summary>
-		/// Gives every empty inspector field a blank object named after it: art a placeholder, an engine
-		/// component its own object under the script's, a project script the scene's one instance (one each where a script
-		/// holds several of that type, and in a prefab or an added component, whose fields are its own),
-		/// an array 40 such elements.
+		/// Gives every empty inspector field a blank object named after it, under the script's object:
+		/// art a placeholder, an engine component its own object, a project script the scene's one
+		/// instance (one each where a script holds several of that type), an array 40 such elements.
+		/// In a scene's scripts, fields of one name share one object; a prefab's or an added
+		/// component's fields are its own.
 		/// </summary>
 		internal static void Wire(Component c, bool own)
 		{
@@ -595,6 +599,8 @@ namespace UnityEngine
 			foreach (FieldInfo f in fields.Where(f => f.GetValue(c) == null))
 			{
 				bool several = own || fields.Count(g => g.FieldType == f.FieldType) > 1;
+				bool placed = f.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(f.FieldType);
+				GameObject same = own || !placed || !named.TryGetValue(f.Name, out GameObject found) ? null : found;
 				if (f.FieldType.IsArray)
 				{
 					Array array = Array.CreateInstance(f.FieldType.GetElementType(), 40);
@@ -606,7 +612,13 @@ namespace UnityEngine
 				}
 				else
 				{
-					f.SetValue(c, Blank(f.FieldType, f.Name, several, c));
+					f.SetValue(c, same == null ? Blank(f.FieldType, f.Name, several, c)
+						: f.FieldType == typeof(GameObject) ? same : same.GetComponent(f.FieldType));
+					GameObject made = f.GetValue(c) as GameObject ?? (f.GetValue(c) as Component)?.gameObject;
+					if (!own && made != null)
+					{
+						named.TryAdd(f.Name, made);
+					}
 				}
 			}
 			depth--;

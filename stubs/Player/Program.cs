@@ -129,15 +129,15 @@ public static class Program
 	static MethodInfo Handler(MonoBehaviour c, string method) =>
 		c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).FirstOrDefault(m => m.Name == method && m.DeclaringType.Assembly != typeof(Engine).Assembly);
 
-	/// <summary>type Name text: sets the text of the input fields whose object is called Name.</summary>
+	/// <summary>type Name text: sets the text of the input fields whose object is called Name, else of the texts so called (an input field's text).</summary>
 	static void Type(string name, string text)
 	{
 		List<InputField> fields = Engine.Components.OfType<InputField>().Where(f => f.gameObject.name == name).ToList();
+		fields.ForEach(f => f.text = text);
 		if (fields.Count == 0)
 		{
-			Console.WriteLine("no input field: " + name);
+			Engine.Components.OfType<Text>().Where(t => t.gameObject.name == name).ToList().ForEach(t => t.text = text);
 		}
-		fields.ForEach(f => f.text = text);
 	}
 
 	/// <summary>show: the scene's name, then every active Text with text, then an empty line.</summary>

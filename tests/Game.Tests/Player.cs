@@ -11,6 +11,8 @@ public sealed class Player
 	public readonly string Parse;
 	Process process;
 	Task<string> errors;
+	/// <summary>What the last run logged (standard error), such as each scene it loaded.</summary>
+	public string Log;
 
 	public Player(Player sameServer = null)
 	{
@@ -67,7 +69,8 @@ public sealed class Player
 		string rest = process.StandardOutput.ReadToEnd();
 		process.WaitForExit();
 		process = null;
-		Assert.DoesNotContain("Exception", errors.Result);
+		Log = errors.Result;
+		Assert.DoesNotContain("Exception", Log);
 		return rest;
 	}
 
@@ -83,6 +86,18 @@ public sealed class Player
 	}
 
 	public string SavedFile(string name) => File.ReadAllText(Path.Combine(Data, name));
+
+	/// <summary>Starts from a save of its own: PlayerPrefs given as key, value pairs, with Amy as a returning player.</summary>
+	public Player Saved(params object[] pairs)
+	{
+		var prefs = new Dictionary<string, object> { ["RoleName"] = "Amy", ["DoProAct"] = 1, ["FirstOpenReward"] = 1 };
+		for (int i = 0; i < pairs.Length; i += 2)
+		{
+			prefs[(string)pairs[i]] = pairs[i + 1];
+		}
+		File.WriteAllText(Path.Combine(Data, "PlayerPrefs.json"), JsonSerializer.Serialize(prefs));
+		return this;
+	}
 
 	/// <summary>A new player named Amy, in Scene_Menu.</summary>
 	public static Player AtMenu()
