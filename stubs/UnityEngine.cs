@@ -582,8 +582,7 @@ namespace UnityEngine
 			&& typeof(Object).IsAssignableFrom(f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType);
 
 		/// <summary>
-		/// Gives every empty inspector field a blank object named after it, under the script's object:
-		/// art a placeholder, an engine component its own object, a project script the scene's one
+		/// Gives every empty inspector field a blank object named after it: art a placeholder, an engine component its own object, a project script the scene's one
 		/// instance (one each where a script holds several of that type), an array 40 such elements.
 		/// In a scene's scripts, fields of one name share one object; a prefab's or an added
 		/// component's fields are its own.
@@ -606,13 +605,13 @@ namespace UnityEngine
 					Array array = Array.CreateInstance(f.FieldType.GetElementType(), 40);
 					for (int i = 0; i < 40; i++)
 					{
-						array.SetValue(Blank(f.FieldType.GetElementType(), f.Name, true, c), i);
+						array.SetValue(Blank(f.FieldType.GetElementType(), f.Name, true, own ? c : null), i);
 					}
 					f.SetValue(c, array);
 				}
 				else
 				{
-					f.SetValue(c, same == null ? Blank(f.FieldType, f.Name, several, c)
+					f.SetValue(c, same == null ? Blank(f.FieldType, f.Name, several, own ? c : null)
 						: f.FieldType == typeof(GameObject) ? same : same.GetComponent(f.FieldType));
 					GameObject made = f.GetValue(c) as GameObject ?? (f.GetValue(c) as Component)?.gameObject;
 					if (!own && made != null)
@@ -650,11 +649,11 @@ namespace UnityEngine
 			return made;
 		}
 
-		/// <summary>A field's object sits under the object of the script that holds the field.</summary>
+		/// <summary>A prefab's field object sits under the prefab; a scene script's under a blank parent of its own.</summary>
 		static GameObject Child(string name, Component owner)
 		{
 			GameObject child = new GameObject(name);
-			child.transform.SetParent(owner.transform, false);
+			child.transform.SetParent(owner?.transform ?? new GameObject(name + " parent").transform, false);
 			return child;
 		}
 

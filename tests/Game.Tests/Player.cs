@@ -107,24 +107,38 @@ public sealed class Player
 		return player;
 	}
 
-	/// <summary>Answers count quiz questions as they come, by the shown correct answer; the listed ones wrongly.</summary>
+	/// <summary>English word to its TW meaning, from the word list that every chapter file holds.</summary>
+	public static readonly Dictionary<string, string> Meanings = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources/VocabularyData/chapter1-1.txt"))
+		.Where(l => l != "").ToDictionary(l => l.Split('\t')[0], l => l.Split('\t')[1]);
+
+	/// <summary>Answers count questions as they come, by the shown correct answer or the word's meaning; the listed ones wrongly.</summary>
 	public void Answer(int count, params int[] wrong)
 	{
 		string last = null;
-		for (int question = 0, tries = 0; question < count && tries < 300; tries++)
+		for (int question = 0, tries = 0; question < count && tries < 500; tries++)
 		{
 			List<string> shown = Show();
-			string current = string.Join("|", shown.Where(l => l.StartsWith("QuestionCountText") || l.StartsWith("AnswerText")));
-			if (current == last || !current.Contains("QuestionCountText"))
+			List<string> answers = shown.Where(l => l.StartsWith("AnswerText: ")).Select(l => l.Substring(12)).ToList();
+			string current = string.Join("|", shown.Where(l => l.StartsWith("QuestionCountText") || l.StartsWith("LevelNum") || l.StartsWith("Question:")));
+			if (current == last || answers.Count < 4)
 			{
 				Send("wait 0.5");
 				continue;
 			}
-			List<string> answers = shown.Where(l => l.StartsWith("AnswerText: ")).Select(l => l.Substring(12)).ToList();
-			int right = answers.IndexOf(shown.First(l => l.StartsWith("CorrectAnswerText: ")).Substring(19));
+			string correct = shown.FirstOrDefault(l => l.StartsWith("CorrectAnswerText: "))?.Substring(19) ?? Meanings[shown.First(l => l.StartsWith("Question: ")).Substring(10)];
+			int right = answers.IndexOf(correct);
 			Send("wait 1", "tap OnAnswerBtn " + (wrong.Contains(question) ? (right + 1) % 4 : right));
 			last = current;
 			question++;
 		}
+	}
+
+	/// <summary>Plays stage 1 of the first house in the given mode's tap, answering with Answer.</summary>
+	public Player PlayStage(string mode, params int[] wrong)
+	{
+		Send("tap ShowStage", "tap " + mode, "tap UI_StageBtn#0.OnBtn", "tap tapStartGame", "wait 3");
+		Answer(10, wrong);
+		Send("wait 6");
+		return this;
 	}
 }
