@@ -99,6 +99,14 @@ public sealed class Player
 		return this;
 	}
 
+	/// <summary>Saves a word book file of the first words of the word list, as the game writes it.</summary>
+	public Player Book(string file, int words)
+	{
+		List<string> english = Meanings.Keys.Take(words).ToList();
+		File.WriteAllText(Path.Combine(Data, file), JsonSerializer.Serialize(new { EnglishList = english, ChineseList = english.Select(e => Meanings[e]), DescriptionList = english.Select(e => "n. " + Meanings[e]) }));
+		return this;
+	}
+
 	/// <summary>A new player named Amy, in Scene_Menu.</summary>
 	public static Player AtMenu()
 	{
