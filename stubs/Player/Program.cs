@@ -31,7 +31,20 @@ public static class Program
 	};
 
 	/// <summary>Inspector values that a job needs and no code sets, set before Awake.</summary>
-	static readonly Dictionary<string, Action> Setups = new Dictionary<string, Action>();
+	static readonly Dictionary<string, Action> Setups = new Dictionary<string, Action>
+	{
+		// The store holds six items, numbered 0 to 5.
+		["Scene_Store"] = () =>
+		{
+			Main_Store store = Engine.Components.OfType<Main_Store>().First();
+			store.StoreItems.Skip(6).ToList().ForEach(item => item.gameObject.SetActive(false));
+			store.StoreItems = store.StoreItems.Take(6).ToArray();
+			for (int i = 0; i < 6; i++)
+			{
+				store.StoreItems[i].index = i;
+			}
+		},
+	};
 
 	public static void Main()
 	{
