@@ -1,3 +1,4 @@
+[Collection("In process")]
 public class WordListTests
 {
 	/// <summary>Each kind of word list that the games read loads through VocabularyData.</summary>
