@@ -50,7 +50,6 @@ public class Main_Game02 : MonoBehaviour {
 		AnsResultData.ResetData();
 		ResultPageObj.QuestionData = QuestionData;
 		for (int i = 0; i < SpellButtons.Length; i++) {
-			SpellButtons[i].index = i;
 			SpellButtons[i].OnStageBtn = OnSpellBtn;
 		}
 		ScoreNumber.SetNumber(0);

@@ -122,12 +122,12 @@ public static class Program
 		}
 		List<MonoBehaviour> found = Engine.Components.OfType<MonoBehaviour>()
 			.Where(c => typeName == null ? Handler(c, method) != null : c.GetType().Name == typeName).ToList();
-		if (found.Count <= index || Handler(found[index], method) == null)
+		MethodInfo handler = found.Count > index ? Handler(found[index], method) : null;
+		if (handler == null)
 		{
 			Console.WriteLine("nothing to tap: " + command);
 			return;
 		}
-		MethodInfo handler = Handler(found[index], method);
 		object[] args = handler.GetParameters().Select(p => Convert.ChangeType(words[1], p.ParameterType)).ToArray();
 		try
 		{
