@@ -198,6 +198,7 @@ public class CloudData : MonoBehaviour {
         if (saveTask.IsCanceled || saveTask.IsFaulted) {
             Debug.Log("上傳CloudData失敗!!");
             CloudUploadProgressText.text = "轉移失敗!";
+            MyProcess = Process.Standby;
         } else {
             Debug.Log("上傳CloudData成功!!");
             if (PlayerPrefs.GetString("CloudID") == string.Empty) {
@@ -767,6 +768,7 @@ public class CloudData : MonoBehaviour {
         if (getTask.IsFaulted) {
             Debug.Log("取得檔案失敗...");
             MyMessage.CloseBox();
+            MyProcess = Process.Standby;
         } else {
             Debug.Log("檢查下載次數...." + getTask.Result.Get<int>("DTimes"));
             if (getTask.Result.Get<int>("DTimes") < 1) {

@@ -615,13 +615,13 @@ public class Main_CustomWord : MonoBehaviour {
 				CheckIfPageBtnActive();
 			}
 
+			MyProcess = Process.Standby;
+
 			// An empty book shows a notice and then closes itself through NoWordMessage.
 			if(WordCount == 0)
 			{
 				StartCoroutine("NoWordMessage");
 			}
-
-			MyProcess = Process.Standby;
 		}
 	}
 

@@ -571,6 +571,7 @@ public class Main_Game03 : MonoBehaviour
         // Music is only restarted after a game over, since a break never stops it.
         if (ifFromGameOver)
         {
+            ifFromGameOver = false;
             BG_AudioPlayer.Play();
         }
         StartCoroutine(QuestionResetShow());

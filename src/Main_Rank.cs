@@ -227,7 +227,7 @@ public class Main_Rank : MonoBehaviour
 	{
 		print ("創建到40");
 		CheckCreatTo40 = true;
-		for (int i = 20; i < 40; i++)
+		for (int i = 20; i < 40 && i < (NewPage == 1 ? ParseList_Mode1 : ParseList_Mode4).Count; i++)
 		{
 			GameObject rankItem = Instantiate (RankItemPrefab) as GameObject;
 			rankItem.transform.SetParent (RankContent,false);
@@ -256,7 +256,7 @@ public class Main_Rank : MonoBehaviour
 	{
 		print ("創建到60");
 		CheckCreatTo60 = true;
-		for (int i = 40; i < 60; i++)
+		for (int i = 40; i < 60 && i < (NewPage == 1 ? ParseList_Mode1 : ParseList_Mode4).Count; i++)
 		{
 			GameObject rankItem = Instantiate (RankItemPrefab) as GameObject;
 			rankItem.transform.SetParent (RankContent,false);
@@ -286,7 +286,7 @@ public class Main_Rank : MonoBehaviour
 	{
 		print ("創建到80");
 		CheckCreatTo80 = true;
-		for (int i = 60; i < 80; i++)
+		for (int i = 60; i < 80 && i < (NewPage == 1 ? ParseList_Mode1 : ParseList_Mode4).Count; i++)
 		{
 			GameObject rankItem = Instantiate (RankItemPrefab) as GameObject;
 			rankItem.transform.SetParent (RankContent,false);
@@ -318,7 +318,7 @@ public class Main_Rank : MonoBehaviour
 	{
 		print ("創建到100");
 		CheckCreatTo100 = true;
-		for (int i = 80; i < 100; i++)
+		for (int i = 80; i < 100 && i < (NewPage == 1 ? ParseList_Mode1 : ParseList_Mode4).Count; i++)
 		{
 			GameObject rankItem = Instantiate (RankItemPrefab) as GameObject;
 			rankItem.transform.SetParent (RankContent,false);
@@ -355,7 +355,7 @@ public class Main_Rank : MonoBehaviour
 
 		if (GameData.ChanllengeToRank)
 		{
-			for (int i = 0; i < 20; i++)
+			for (int i = 0; i < 20 && i < ParseList_Mode4.Count; i++)
 			{
 				GameObject rankItem = Instantiate (RankItemPrefab) as GameObject;
 				rankItem.transform.SetParent (RankContent, false);
@@ -369,9 +369,10 @@ public class Main_Rank : MonoBehaviour
 				RankBarItems.Add (rankItem.GetComponent<UI_RankBarItem> ());
 			}
 
-			RankBarItems [0].BG.sprite = BarBGSprite [0];
-			RankBarItems [1].BG.sprite = BarBGSprite [1];
-			RankBarItems [2].BG.sprite = BarBGSprite [2];
+			for (int i = 0; i < 3 && i < RankBarItems.Count; i++)
+			{
+				RankBarItems [i].BG.sprite = BarBGSprite [i];
+			}
 
 			OldPage = 4;
 			NewPage = 4;
@@ -381,7 +382,7 @@ public class Main_Rank : MonoBehaviour
 		}
 		else
 		{
-			for (int i = 0; i < 20; i++)
+			for (int i = 0; i < 20 && i < ParseList_Mode1.Count; i++)
 			{
 				GameObject rankItem = Instantiate (RankItemPrefab) as GameObject;
 				rankItem.transform.SetParent (RankContent, false);
@@ -395,9 +396,10 @@ public class Main_Rank : MonoBehaviour
 				RankBarItems.Add (rankItem.GetComponent<UI_RankBarItem> ());
 			}
 
-			RankBarItems [0].BG.sprite = BarBGSprite [0];
-			RankBarItems [1].BG.sprite = BarBGSprite [1];
-			RankBarItems [2].BG.sprite = BarBGSprite [2];
+			for (int i = 0; i < 3 && i < RankBarItems.Count; i++)
+			{
+				RankBarItems [i].BG.sprite = BarBGSprite [i];
+			}
 
 			OldPage = 1;
 			NewPage = 1;
@@ -498,6 +500,7 @@ public class Main_Rank : MonoBehaviour
 					//開始取得資料
 					//擷取資料中
 					BlockWait();
+					StartCoroutine("OverTime");
 					StartCoroutine(GetMode1Top100());
 					StartCoroutine(GetMyRankMode1());
 				}
@@ -516,6 +519,7 @@ public class Main_Rank : MonoBehaviour
 					//開始取得資料
 					//擷取資料中
 					BlockWait();
+					StartCoroutine("OverTime");
 					StartCoroutine(GetMode4Top100());
 					StartCoroutine(GetMyRankMode4());
 				}
@@ -718,7 +722,7 @@ public class Main_Rank : MonoBehaviour
 			num = 100;
 		}
 
-		for(int i=0;i<num;i++)
+		for(int i=0;i<num && i<RankBarItems.Count && i<ParseList_Mode1.Count;i++)
 		{
 			RankBarItems[i].GetComponent<UI_RankBarItem>().playerFace.sprite = FaceSprite [ParseList_Mode1 [i].Get<int> ("Face")];
 			RankBarItems[i].GetComponent<UI_RankBarItem>().playerName.text = ParseList_Mode1 [i].Get<string> ("Name");
@@ -836,7 +840,7 @@ public class Main_Rank : MonoBehaviour
 		}
 		print ("a=" + num);
 
-		for(int i=0;i<num;i++)
+		for(int i=0;i<num && i<RankBarItems.Count && i<ParseList_Mode4.Count;i++)
 		{
 			RankBarItems[i].GetComponent<UI_RankBarItem>().playerFace.sprite = FaceSprite [ParseList_Mode4 [i].Get<int> ("Face")];
 			RankBarItems[i].GetComponent<UI_RankBarItem>().playerName.text = ParseList_Mode4 [i].Get<string> ("Name");

@@ -243,6 +243,10 @@ public class Main_Title : MonoBehaviour {
         if (MyProcess == Process.Standby)
         {
             CheckIfDataLock();
+            if (MyProcess == Process.wait)
+            {
+                return;
+            }
 
             // An empty RoleName means a first-time player, who must enter a leaderboard name
             // before leaving.
@@ -281,7 +285,11 @@ public class Main_Title : MonoBehaviour {
         CheckIfDataLock();
 
         yield return new WaitForSeconds(1f);
-        MyProcess = Process.Standby;
+        // A shown lock view keeps wait.
+        if (MyProcess != Process.wait)
+        {
+            MyProcess = Process.Standby;
+        }
     }
     //-------------------------------------------------------------------------------------
     IEnumerator ExitScene() {
@@ -304,9 +312,9 @@ public class Main_Title : MonoBehaviour {
 
     public void NameInputOK()
     {
-        // Needs at least one character. The button is disabled before the exit starts so a second
+        // Needs at least one character and the leaderboard agreement. The button is disabled before the exit starts so a second
         // tap cannot save and exit again.
-        if (EnterName.Length >= 1)
+        if (EnterName.Length >= 1 && IAgree)
         {
             PlayerPrefs.SetString("RoleName", EnterName);
             PlayerPrefs.Save();         

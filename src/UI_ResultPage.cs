@@ -817,6 +817,10 @@ public class UI_ResultPage : MonoBehaviour {
 
 					SE_AudioPlayer.PlayOneShot(SE_ClearCrown);
 				}
+				else
+				{
+					SE_AudioPlayer.PlayOneShot(SE_ClearNormal);
+				}
 			}
 			else
 			{

@@ -338,13 +338,15 @@ public class UI_WordPreview : MonoBehaviour
     }
 
     /// <summary>
-    /// Ends a single-word highlight after one second. It always scales Word1 back, so a different
-    /// row that was tapped stays enlarged until the next ResetWord.
+    /// Ends a single-word highlight after one second, scaling every row back.
     /// </summary>
     private IEnumerator PlayWord()
     {
         yield return new WaitForSeconds(1);
-        iTween.ScaleTo(Word1.transform.gameObject, new Vector3(1, 1, 1), 1);//アニメーションさせたオブジェクトを指定
+        foreach (Text word in new[] { Word1, Word2, Word3, Word4, Word5, Word6, Word7, Word8, Word9, Word10 })
+        {
+            iTween.ScaleTo(word.transform.gameObject, new Vector3(1, 1, 1), 1);//アニメーションさせたオブジェクトを指定
+        }
         // 726 is the parked position used when no row is highlighted.
         WordDarkBG.transform.localPosition = new Vector2(0, 726);
     }

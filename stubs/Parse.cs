@@ -1,6 +1,7 @@
 // Stand-in for the Parse SDK; the game's Parse server is not rebuilt. A local object store: one JSON
 // file per class in $PARSE_DATA (else ./parse), shared by every device. ParseRank starts from the
-// sample players in ParseRank.json beside the program. It holds no RewardPro serial numbers.
+// sample players in ParseRank.json beside the program. It holds no RewardPro serial numbers. While
+// $PARSE_DATA can't be opened (a file stands in its place), every call's task fails, as off line.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -39,7 +40,7 @@ namespace Parse
 		public static ParseQuery<ParseObject> GetQuery(string className) => new ParseQuery<ParseObject>(className, null);
 
 		/// <summary>Creates the object with a new 10-character id, or updates the named fields of a stored one.</summary>
-		public Task SaveAsync()
+		public Task SaveAsync() => Reach(() =>
 		{
 			List<Dictionary<string, object>> stored = Load(className);
 			Dictionary<string, object> row = stored.FirstOrDefault(r => (string)r["objectId"] == ObjectId);
@@ -47,7 +48,7 @@ namespace Parse
 			{
 				if (ObjectId != null)
 				{
-					return Task.FromException(new InvalidOperationException("Object not found."));
+					throw new InvalidOperationException("Object not found.");
 				}
 				ObjectId = Guid.NewGuid().ToString("N").Substring(0, 10);
 				row = new Dictionary<string, object> { ["objectId"] = ObjectId };
@@ -59,7 +60,20 @@ namespace Parse
 			}
 			row["updatedAt"] = DateTime.UtcNow.ToString("o");
 			File.WriteAllText(Path(className), JsonSerializer.Serialize(stored));
-			return Task.CompletedTask;
+			return true;
+		});
+
+		/// <summary>The call's result, or a failed task where the server throws or can't be reached.</summary>
+		internal static Task<T> Reach<T>(Func<T> call)
+		{
+			try
+			{
+				return Task.FromResult(call());
+			}
+			catch (Exception e)
+			{
+				return Task.FromException<T>(e);
+			}
 		}
 
 		static string Path(string className)
@@ -131,14 +145,11 @@ namespace Parse
 
 		IEnumerable<ParseObject> Run() => steps(ParseObject.Load(className).Select(r => ParseObject.From(className, r)));
 
-		public Task<IEnumerable<T>> FindAsync() => Task.FromResult(Run().Cast<T>().ToList().AsEnumerable());
+		public Task<IEnumerable<T>> FindAsync() => ParseObject.Reach(() => Run().Cast<T>().ToList().AsEnumerable());
 
-		public Task<int> CountAsync() => Task.FromResult(Run().Count());
+		public Task<int> CountAsync() => ParseObject.Reach(() => Run().Count());
 
-		public Task<T> GetAsync(string objectId)
-		{
-			ParseObject found = Run().FirstOrDefault(o => o.ObjectId == objectId);
-			return found == null ? Task.FromException<T>(new InvalidOperationException("Object not found.")) : Task.FromResult((T)found);
-		}
+		public Task<T> GetAsync(string objectId) =>
+			ParseObject.Reach(() => (T)(Run().FirstOrDefault(o => o.ObjectId == objectId) ?? throw new InvalidOperationException("Object not found.")));
 	}
 }

@@ -62,15 +62,15 @@ public sealed class Player
 
 	public string Text(string name) => Texts(name).FirstOrDefault();
 
-	/// <summary>Ends the player (quit saves); returns the rest of what it printed. No exception may have been logged.</summary>
-	public string Quit()
+	/// <summary>Ends the player (quit saves); returns the rest of what it printed. Only the given number of exceptions may have been logged.</summary>
+	public string Quit(int exceptions = 0)
 	{
 		Send("quit");
 		string rest = process.StandardOutput.ReadToEnd();
 		process.WaitForExit();
 		process = null;
 		Log = errors.Result;
-		Assert.DoesNotContain("Exception", Log);
+		Assert.Equal(exceptions, Log.Split('\n').Count(l => l.StartsWith("Exception: ")));
 		return rest;
 	}
 
@@ -83,6 +83,21 @@ public sealed class Player
 			return null;
 		}
 		return value.ValueKind == JsonValueKind.Number ? value.GetInt32() : value.GetString();
+	}
+
+	/// <summary>Takes the shared server off line (a file stands in place of its folder) or back on line.</summary>
+	public void Offline(bool off)
+	{
+		if (off)
+		{
+			Directory.Move(Parse, Parse + ".on");
+			File.WriteAllText(Parse, "");
+		}
+		else
+		{
+			File.Delete(Parse);
+			Directory.Move(Parse + ".on", Parse);
+		}
 	}
 
 	public string SavedFile(string name) => File.ReadAllText(Path.Combine(Data, name));

@@ -65,6 +65,20 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void ATappedWordShrinksBackAfterItsHighlight()
+	{
+		UnityEngine.Engine.Build("Scene_Mission", new[] { typeof(UI_WordPreview) }, null);
+		UI_WordPreview preview = UnityEngine.Engine.Components.OfType<UI_WordPreview>().First();
+		preview.Word3.text = "apple";
+		preview.PlayOneWord(3);
+		for (int frame = 0; frame < 60; frame++)
+		{
+			UnityEngine.Engine.Frame();
+		}
+		Assert.Equal(1f, preview.Word3.transform.localScale.x);
+	}
+
+	[Fact]
 	public void AMissingTextFileReadsEmptyAndAnAbsentCloudValueSavesEmpty()
 	{
 		Assert.Equal("", Tool_TextData.LoadTextFile("CustomWords.txt"));

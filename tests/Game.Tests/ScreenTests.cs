@@ -21,6 +21,22 @@ public class ScreenTests
 	}
 
 	[Fact]
+	public void AShortLeaderboardFillsItsRowsOnEachPageAndALostConnectionTimesOut()
+	{
+		Player player = Player.AtMenu();
+		File.WriteAllText(Path.Combine(player.Parse, "ParseRank.json"), "[]");
+		player.Send("tap TapDownButton 4", "wait 3");
+		Assert.Equal(new[] { "RankNum: 1", "playerName: Amy" }, player.Show().Where(l => l.StartsWith("RankNum") || l.StartsWith("playerName")));
+		player.Offline(true);
+		player.Send("tap rankPageChange 4", "wait 8");
+		Assert.Equal("網路連線異常，請稍候再試!", player.Text("MessageText"));
+		player.Offline(false);
+		player.Send("tap rankPageChange 4", "wait 2", "tap rankPageChange 1", "wait 2");
+		Assert.Equal(new[] { "myNum: 1", "RankNum: 1", "playerName: Amy" }, player.Show().Where(l => l.StartsWith("RankNum") || l.StartsWith("playerName") || l.StartsWith("myNum")));
+		player.Quit(2);
+	}
+
+	[Fact]
 	public void TheProfileRenamesForCoinsAndChangesAvatars()
 	{
 		Player player = new Player().Saved("Money", 400);

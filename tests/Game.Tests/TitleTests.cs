@@ -13,12 +13,14 @@ public class TitleTests
 	}
 
 	[Fact]
-	public void ANewPlayerNamesThemselvesButNotWithAnEmptyName()
+	public void ANewPlayerNamesThemselvesButNotWithAnEmptyNameNorWithoutAgreeing()
 	{
 		var player = new Player();
 		player.Send("wait 2", "tap NextScene", "type NameInputField ", "tap Main_Title.InputTextUpdate", "tap NameInputOK", "wait 2");
 		Assert.Equal("Scene_Title", player.Show()[0]);
-		player.Send("type NameInputField Amy", "tap Main_Title.InputTextUpdate", "tap NameInputOK", "wait 2");
+		player.Send("tap tapCheckButton", "type NameInputField Amy", "tap Main_Title.InputTextUpdate", "tap NameInputOK", "wait 2");
+		Assert.Equal("Scene_Title", player.Show()[0]);
+		player.Send("tap tapCheckButton", "tap NameInputOK", "wait 2");
 		Assert.Equal("Scene_Menu", player.Show()[0]);
 		player.Quit();
 		Assert.Equal("Amy", player.Pref("RoleName"));
@@ -46,7 +48,12 @@ public class TitleTests
 	public void AnUploadedSaveIsInheritedByPasswordAndLocksTheOldDevice()
 	{
 		Player old = Player.AtMenu();
-		old.Send("tap TapDownButton 1", "wait 1", "tap OpenCloudView", "tap OpenCloudStartView", "tap CloudData.UploadData", "wait 6");
+		old.Send("tap TapDownButton 1", "wait 1", "tap OpenCloudView", "tap OpenCloudStartView").Show();
+		old.Offline(true);
+		old.Send("tap CloudData.UploadData", "wait 6");
+		Assert.Equal("轉移失敗!", old.Text("CloudUploadProgressText"));
+		old.Offline(false);
+		old.Send("tap CloudData.UploadData", "wait 6", "wait 3", "tap NextScene", "wait 2");
 		List<string> shown = old.Show();
 		string password = (string)old.Pref("CloudID");
 		Assert.Equal(new[] { "Scene_Title", "CloudID: " + password }, shown.Take(2));
@@ -66,7 +73,11 @@ public class TitleTests
 	public void CancellingTheTransferUnlocksTheSave()
 	{
 		Player player = Player.AtMenu();
-		player.Send("tap TapDownButton 1", "wait 1", "tap OpenCloudView", "tap OpenCloudStartView", "tap CloudData.UploadData", "wait 6", "tap CloudData.StopCloud", "wait 2");
+		player.Send("tap TapDownButton 1", "wait 1", "tap OpenCloudView", "tap OpenCloudStartView", "tap CloudData.UploadData", "wait 6").Show();
+		player.Offline(true);
+		player.Send("tap CloudData.StopCloud", "wait 2").Show();
+		player.Offline(false);
+		player.Send("tap CloudData.StopCloud", "wait 2");
 		Assert.DoesNotContain(player.Show(), l => l.StartsWith("CloudID"));
 		player.Quit();
 		Assert.Equal(0, player.Pref("CloudDataLock"));
