@@ -26,7 +26,7 @@ public class UserCreatWordData : MonoBehaviour {
 		int index = CustomWord.EnglishList.IndexOf(English);
 		// The cap is checked before the duplicate test, so a full list reports -1 even for an
 		// existing term.
-		if(CustomWord.EnglishList.Count < (int)GameData.WordMaxCount){
+		if(CustomWord.EnglishList.Count < GameData.WordMaxCount){
 			if(index < 0){
 				CustomWord.EnglishList.Add(English);
 				CustomWord.ChineseList.Add(Chinese);

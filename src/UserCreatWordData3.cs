@@ -28,7 +28,7 @@ public class UserCreatWordData3 : MonoBehaviour {
 		int _Add = 0;
 		int index = CustomWord.EnglishList.IndexOf(English);
 		// A full list returns -1 before any duplicate check.
-		if(CustomWord.EnglishList.Count < (int)GameData.WordMaxCount){
+		if(CustomWord.EnglishList.Count < GameData.WordMaxCount){
 			if(index < 0){
 				CustomWord.EnglishList.Add(English);
 				CustomWord.ChineseList.Add(Chinese);

@@ -28,7 +28,7 @@ public class UserCreatWordData6 : MonoBehaviour {
 		int _Add = 0;
 		int index = CustomWord.EnglishList.IndexOf(English);
 		// At the cap, -1 wins even if the term already exists.
-		if(CustomWord.EnglishList.Count < (int)GameData.WordMaxCount){
+		if(CustomWord.EnglishList.Count < GameData.WordMaxCount){
 			if(index < 0){
 				CustomWord.EnglishList.Add(English);
 				CustomWord.ChineseList.Add(Chinese);
