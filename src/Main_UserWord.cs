@@ -163,7 +163,7 @@ public class Main_UserWord : MonoBehaviour
 
 	public void ShowHintView()
 	{
-		HintView.SetActive(value: true);
+		HintView.SetActive(true);
 	}
 
 	public void CloseHintView(bool Again)
@@ -175,7 +175,7 @@ public class Main_UserWord : MonoBehaviour
 			PlayerPrefs.SetInt("HintAgain1", 1);
 			print("Close Auto Hint!");
 		}
-		HintView.SetActive(value: false);
+		HintView.SetActive(false);
 	}
 
 	private void Start()
@@ -183,14 +183,14 @@ public class Main_UserWord : MonoBehaviour
 		AudioPlayerSet();
 		StartCoroutine(InScene());
 		CheckHowManyNoteBought();
-		CountText.SetActive(value: false);
+		CountText.SetActive(false);
 		LanguageSet();
 		UIInitialize();
 	}
 
 	public void TapEditWord()
 	{
-		EditWordView.SetActive(value: true);
+		EditWordView.SetActive(true);
 		Debug.Log("當前單字：" + CurrentWordObj.CustomWord.text);
 		Debug.Log("當前單字：" + CurrentWordObj.Description.text);
 		EditEnglish.text = CurrentWordObj.CustomWord.text;
@@ -199,7 +199,7 @@ public class Main_UserWord : MonoBehaviour
 
 	public void CloseEditWord()
 	{
-		EditWordView.SetActive(value: false);
+		EditWordView.SetActive(false);
 	}
 
 	public void TapChangeWord()
@@ -235,7 +235,7 @@ public class Main_UserWord : MonoBehaviour
 			UserCreatWordData8.EditCustomWord(EnterEnglish, EnterChinese, EnterChinese, id);
 			break;
 		}
-		EditWordView.SetActive(value: false);
+		EditWordView.SetActive(false);
 		LoadWordContent();
 		HideOrShowWordObj();
 	}
@@ -248,11 +248,11 @@ public class Main_UserWord : MonoBehaviour
 		EnterChinese = EditDescription.text;
 		if (EnterEnglish.Length >= 1 && EnterChinese.Length >= 1)
 		{
-			EditOKBtnBlock.SetActive(value: false);
+			EditOKBtnBlock.SetActive(false);
 		}
 		else
 		{
-			EditOKBtnBlock.SetActive(value: true);
+			EditOKBtnBlock.SetActive(true);
 		}
 	}
 
@@ -329,18 +329,18 @@ public class Main_UserWord : MonoBehaviour
 		// The layout is picked from the height to width ratio. For example, 1920x1080 gives about
 		// 1.78, which uses the first branch. Above 1.84, a second block also scales the lower UI
 		// and moves the hint button again.
-		float num = (float)Screen.height / (float)Screen.width;
-		if (num > 1.7f)
+		float ratio = Screen.height / (float)Screen.width;
+		if (ratio > 1.7f)
 		{
 			ScrollbarTransform.localPosition = new Vector3(323f, 508f, 0f);
 			HintBtn.localPosition = new Vector2(286f, 535f);
 		}
-		else if (num > 1.55f)
+		else if (ratio > 1.55f)
 		{
 			ScrollbarTransform.localPosition = new Vector3(354f, 508f, 0f);
 			HintBtn.localPosition = new Vector2(321f, 535f);
 		}
-		else if (num > 1.4f)
+		else if (ratio > 1.4f)
 		{
 			ScrollbarTransform.localPosition = new Vector3(377f, 508f, 0f);
 			HintBtn.localPosition = new Vector2(342f, 535f);
@@ -350,7 +350,7 @@ public class Main_UserWord : MonoBehaviour
 			ScrollbarTransform.localPosition = new Vector3(425f, 508f, 0f);
 			HintBtn.localPosition = new Vector2(390f, 535f);
 		}
-		if (num > 1.84f)
+		if (ratio > 1.84f)
 		{
 			DownpUI.localPosition = new Vector2(0f, -519f);
 			DownpUI.localScale = new Vector2(0.86f, 0.86f);
@@ -369,14 +369,14 @@ public class Main_UserWord : MonoBehaviour
 	{
 		for (int i = 0; i < WordCountMax; i++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(WordObj_Prefab);
-			gameObject.transform.parent = WordLibContent.transform;
-			gameObject.transform.localPosition = new Vector2(18f, -190f - WordObj_High * (float)i);
-			UI_UserWord component = gameObject.GetComponent<UI_UserWord>();
-			component.OnDelEvent += OnDelObj;
-			component.OnPlayVoiceEvent += OnPlayVoice;
-			WordObjs.Add(component);
-			WordObjs[i].wordNum.text = string.Empty + (i + 1);
+			GameObject NewObj = Instantiate(WordObj_Prefab);
+			NewObj.transform.parent = WordLibContent.transform;
+			NewObj.transform.localPosition = new Vector2(18f, -190f - WordObj_High * i);
+			UI_UserWord WordItem = NewObj.GetComponent<UI_UserWord>();
+			WordItem.OnDelEvent += OnDelObj;
+			WordItem.OnPlayVoiceEvent += OnPlayVoice;
+			WordObjs.Add(WordItem);
+			WordObjs[i].wordNum.text = "" + (i + 1);
 		}
 		ifWordItemsExist = true;
 		Debug.Log("● 建立完成單字物件列表......");
@@ -420,8 +420,8 @@ public class Main_UserWord : MonoBehaviour
 			WordCount = UserCreatWordData8.CustomWord.EnglishList.Count;
 			break;
 		}
-		// The displayed cap of 20 matches WordCountMax and the number of prebuilt slots.
-		WordCountText.text = WordCount + "/20";
+		// The displayed cap is the number of prebuilt slots.
+		WordCountText.text = WordCount + "/" + WordCountMax;
 		for (int i = 0; i < WordCount; i++)
 		{
 			WordObjs[i].DataLoad(i, 1);
@@ -437,12 +437,12 @@ public class Main_UserWord : MonoBehaviour
 		{
 			if (WordObjs[i].CustomWord.text == string.Empty)
 			{
-				WordObjs[i].gameObject.SetActive(value: false);
+				WordObjs[i].gameObject.SetActive(false);
 				hideCount++;
 			}
 			else
 			{
-				WordObjs[i].gameObject.SetActive(value: true);
+				WordObjs[i].gameObject.SetActive(true);
 			}
 		}
 		if (hideCount != 0)
@@ -450,18 +450,18 @@ public class Main_UserWord : MonoBehaviour
 			// Every slot with empty text is hidden, and then the slot at index WordCountMax -
 			// hideCount is shown again. With 20 slots and 7 words, hideCount is 13 and slot 7
 			// stays visible as the empty row that holds the create button.
-			WordObjs[WordCountMax + 1 - hideCount - 1].gameObject.SetActive(value: true);
+			WordObjs[WordCountMax - hideCount].gameObject.SetActive(true);
 		}
-		if (WordCount < 20)
+		if (WordCount < WordCountMax)
 		{
 			// Below 20 words the content gets one extra row for the create button. With 7 words it
 			// is 188 * 8 + 300 = 1804. At 20 words there is no extra row, because SetCreatBtnPos
 			// hides the button.
-			WordLibContent.sizeDelta = new Vector2(WordLibContent.sizeDelta.x, WordObj_High * (float)(WordCount + 1) + 300f);
+			WordLibContent.sizeDelta = new Vector2(WordLibContent.sizeDelta.x, WordObj_High * (WordCount + 1) + 300f);
 		}
 		else
 		{
-			WordLibContent.sizeDelta = new Vector2(WordLibContent.sizeDelta.x, WordObj_High * (float)WordCount + 300f);
+			WordLibContent.sizeDelta = new Vector2(WordLibContent.sizeDelta.x, WordObj_High * WordCount + 300f);
 		}
 		print("hideCount=" + hideCount);
 		SetCreatBtnPos();
@@ -526,7 +526,7 @@ public class Main_UserWord : MonoBehaviour
 			UserCreatWordData8.SaveData();
 			break;
 		}
-		EditWordView.SetActive(value: false);
+		EditWordView.SetActive(false);
 		ClearWordContent();
 		// The slots are cleared before reloading because LoadWordContent only fills the first
 		// WordCount slots. Without the clear, the slot after the new last word would keep the
@@ -547,12 +547,12 @@ public class Main_UserWord : MonoBehaviour
 
 	public void OpenBook(int BookNum)
 	{
-		BookView.SetActive(value: false);
-		ScrollView.SetActive(value: true);
-		DownView.SetActive(value: true);
-		CountText.SetActive(value: true);
-		InBookTop.SetActive(value: true);
-		BackSet.SetActive(value: false);
+		BookView.SetActive(false);
+		ScrollView.SetActive(true);
+		DownView.SetActive(true);
+		CountText.SetActive(true);
+		InBookTop.SetActive(true);
+		BackSet.SetActive(false);
 		// This uses the stored GameData.UserScreenRatio rather than the Screen ratio that
 		// UIInitialize uses. The 1.84 threshold matches the tall-screen layout there.
 		if (GameData.UserScreenRatio > 1.84f)
@@ -621,7 +621,7 @@ public class Main_UserWord : MonoBehaviour
 		{
 			CreationCustomWordListNew();
 		}
-		WordCountText.text = WordCount + "/20";
+		WordCountText.text = WordCount + "/" + WordCountMax;
 		print("WordCount=" + WordCount);
 		// Only the first WordCount slots are refreshed here. CloseBook clears all slots, so a book
 		// with fewer words does not show the rows of the book opened before it.
@@ -636,7 +636,7 @@ public class Main_UserWord : MonoBehaviour
 	{
 		iTween.MoveTo(InBookTop.gameObject, iTween.Hash("position", new Vector3(0f, 626f, 0f), "easetype", iTween.EaseType.easeInOutSine, "time", 0.15f, "islocal", true));
 		SE_AudioPlayer.PlayOneShot(Resources.Load<AudioClip>("Sound/SE/SE_Back"));
-		CountText.SetActive(value: false);
+		CountText.SetActive(false);
 		// 0 means no book is open, and the per-book switches then do nothing.
 		BookNumber = 0;
 		if (GameData.UserLanguage == "CN")
@@ -647,21 +647,21 @@ public class Main_UserWord : MonoBehaviour
 		{
 			TitleText.text = "自建字庫";
 		}
-		BookView.SetActive(value: true);
-		ScrollView.SetActive(value: false);
-		DownView.SetActive(value: false);
+		BookView.SetActive(true);
+		ScrollView.SetActive(false);
+		DownView.SetActive(false);
 		ClearWordContent();
-		WordMark.SetActive(value: false);
+		WordMark.SetActive(false);
 		WordFuntionOFF();
-		BackSet.SetActive(value: true);
+		BackSet.SetActive(true);
 	}
 
 	private void SetCreatBtnPos()
 	{
 		Debug.Log("SetCreatBtnPos");
-		if (WordCount >= 20)
+		if (WordCount >= WordCountMax)
 		{
-			BtnCreate.SetActive(value: false);
+			BtnCreate.SetActive(false);
 			return;
 		}
 		BtnCreate.transform.SetParent(WordLibContent, worldPositionStays: false);
@@ -669,14 +669,14 @@ public class Main_UserWord : MonoBehaviour
 		// return above keeps WordCount at or below 19 here, so the index stays inside the 20
 		// prebuilt slots.
 		BtnCreate.transform.localPosition = WordObjs[WordCount].transform.localPosition;
-		BtnCreate.SetActive(value: true);
+		BtnCreate.SetActive(true);
 	}
 
 	public void CreateWord()
 	{
 		if (MyProcess == Process.Standby)
 		{
-			CreateWordView.SetActive(value: true);
+			CreateWordView.SetActive(true);
 			SE_AudioPlayer.PlayOneShot(Resources.Load<AudioClip>("Sound/SE/SE_Jump"));
 		}
 	}
@@ -685,7 +685,7 @@ public class Main_UserWord : MonoBehaviour
 	{
 		MyProcess = Process.wait;
 		SE_AudioPlayer.PlayOneShot(Resources.Load<AudioClip>("Sound/SE/SE_Back"));
-		CreateWordView.SetActive(value: false);
+		CreateWordView.SetActive(false);
 		EnterEnglish = string.Empty;
 		EnterChinese = string.Empty;
 		InputFieldEnglish.text = string.Empty;
@@ -721,45 +721,45 @@ public class Main_UserWord : MonoBehaviour
 		{
 			return;
 		}
-		int num = 0;
+		int AddResult = 0;
 		switch (BookNumber)
 		{
 		case 1:
-			num = UserCreatWordData.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
+			AddResult = UserCreatWordData.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
 			UserCreatWordData.SaveData();
 			break;
 		case 2:
-			num = UserCreatWordData2.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
+			AddResult = UserCreatWordData2.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
 			UserCreatWordData2.SaveData();
 			break;
 		case 3:
-			num = UserCreatWordData3.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
+			AddResult = UserCreatWordData3.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
 			UserCreatWordData3.SaveData();
 			break;
 		case 4:
-			num = UserCreatWordData4.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
+			AddResult = UserCreatWordData4.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
 			UserCreatWordData4.SaveData();
 			break;
 		case 5:
-			num = UserCreatWordData5.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
+			AddResult = UserCreatWordData5.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
 			UserCreatWordData5.SaveData();
 			break;
 		case 6:
-			num = UserCreatWordData6.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
+			AddResult = UserCreatWordData6.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
 			UserCreatWordData6.SaveData();
 			break;
 		case 7:
-			num = UserCreatWordData7.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
+			AddResult = UserCreatWordData7.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
 			UserCreatWordData7.SaveData();
 			break;
 		case 8:
-			num = UserCreatWordData8.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
+			AddResult = UserCreatWordData8.AddCustomWord(EnterEnglish, EnterChinese, EnterChinese);
 			UserCreatWordData8.SaveData();
 			break;
 		}
 		// The add call returns 0 for a word already in the book, 1 when the word is added, and -1
 		// when the book is full. Only on 1 does the view close and the list reload.
-		switch (num)
+		switch (AddResult)
 		{
 		case 0:
 			if (GameData.UserLanguage == "CN")
@@ -804,26 +804,26 @@ public class Main_UserWord : MonoBehaviour
 
 	private void WordFuntionON()
 	{
-		WordMark.SetActive(value: true);
+		WordMark.SetActive(true);
 		// The dictionary and edit buttons appear only for a slot that holds a word, so the empty
 		// create-row slot gets just the marker.
 		if (CurrentWordObj.CustomWord.text == string.Empty)
 		{
-			BtnYahoo.SetActive(value: false);
-			BtnEdit.SetActive(value: false);
+			BtnYahoo.SetActive(false);
+			BtnEdit.SetActive(false);
 		}
 		else
 		{
-			BtnYahoo.SetActive(value: true);
-			BtnEdit.SetActive(value: true);
+			BtnYahoo.SetActive(true);
+			BtnEdit.SetActive(true);
 		}
 	}
 
 	private void WordFuntionOFF()
 	{
-		WordMark.SetActive(value: false);
-		BtnYahoo.SetActive(value: false);
-		BtnEdit.SetActive(value: false);
+		WordMark.SetActive(false);
+		BtnYahoo.SetActive(false);
+		BtnEdit.SetActive(false);
 	}
 
 	public void OnShowDetailONWeb()
@@ -844,9 +844,9 @@ public class Main_UserWord : MonoBehaviour
 
 	private void ClearWordContent()
 	{
-		// The loop runs over a fixed 20, so it expects all slots to exist already. Before the
+		// The loop runs over all WordCountMax slots, so it expects them to exist already. Before the
 		// first OpenBook, WordObjs is empty.
-		for (int i = 0; i < 20; i++)
+		for (int i = 0; i < WordCountMax; i++)
 		{
 			WordObjs[i].CustomWord.text = string.Empty;
 			WordObjs[i].Description.text = string.Empty;
@@ -914,81 +914,81 @@ public class Main_UserWord : MonoBehaviour
 			break;
 		case 1:
 			NoteBtn2.GetComponent<Button>().interactable = true;
-			NoteBtn3.SetActive(value: true);
+			NoteBtn3.SetActive(true);
 			BuyBookBtn.GetComponent<RectTransform>().localPosition = new Vector2(-217f, 12f);
 			break;
 		case 2:
 			NoteBtn2.GetComponent<Button>().interactable = true;
-			NoteBtn3.SetActive(value: true);
+			NoteBtn3.SetActive(true);
 			NoteBtn3.GetComponent<Button>().interactable = true;
-			NoteBtn4.SetActive(value: true);
+			NoteBtn4.SetActive(true);
 			BuyBookBtn.GetComponent<RectTransform>().localPosition = new Vector2(80f, 12f);
 			break;
 		case 3:
 			NoteBtn2.GetComponent<Button>().interactable = true;
-			NoteBtn3.SetActive(value: true);
+			NoteBtn3.SetActive(true);
 			NoteBtn3.GetComponent<Button>().interactable = true;
-			NoteBtn4.SetActive(value: true);
+			NoteBtn4.SetActive(true);
 			NoteBtn4.GetComponent<Button>().interactable = true;
-			NoteBtn5.SetActive(value: true);
+			NoteBtn5.SetActive(true);
 			BuyBookBtn.GetComponent<RectTransform>().localPosition = new Vector2(-217f, -222f);
 			break;
 		case 4:
 			NoteBtn2.GetComponent<Button>().interactable = true;
-			NoteBtn3.SetActive(value: true);
+			NoteBtn3.SetActive(true);
 			NoteBtn3.GetComponent<Button>().interactable = true;
-			NoteBtn4.SetActive(value: true);
+			NoteBtn4.SetActive(true);
 			NoteBtn4.GetComponent<Button>().interactable = true;
-			NoteBtn5.SetActive(value: true);
+			NoteBtn5.SetActive(true);
 			NoteBtn5.GetComponent<Button>().interactable = true;
-			NoteBtn6.SetActive(value: true);
+			NoteBtn6.SetActive(true);
 			BuyBookBtn.GetComponent<RectTransform>().localPosition = new Vector2(80f, -222f);
 			break;
 		case 5:
 			NoteBtn2.GetComponent<Button>().interactable = true;
-			NoteBtn3.SetActive(value: true);
+			NoteBtn3.SetActive(true);
 			NoteBtn3.GetComponent<Button>().interactable = true;
-			NoteBtn4.SetActive(value: true);
+			NoteBtn4.SetActive(true);
 			NoteBtn4.GetComponent<Button>().interactable = true;
-			NoteBtn5.SetActive(value: true);
+			NoteBtn5.SetActive(true);
 			NoteBtn5.GetComponent<Button>().interactable = true;
-			NoteBtn6.SetActive(value: true);
+			NoteBtn6.SetActive(true);
 			NoteBtn6.GetComponent<Button>().interactable = true;
-			NoteBtn7.SetActive(value: true);
+			NoteBtn7.SetActive(true);
 			BuyBookBtn.GetComponent<RectTransform>().localPosition = new Vector2(-217f, -458f);
 			break;
 		case 6:
 			NoteBtn2.GetComponent<Button>().interactable = true;
-			NoteBtn3.SetActive(value: true);
+			NoteBtn3.SetActive(true);
 			NoteBtn3.GetComponent<Button>().interactable = true;
-			NoteBtn4.SetActive(value: true);
+			NoteBtn4.SetActive(true);
 			NoteBtn4.GetComponent<Button>().interactable = true;
-			NoteBtn5.SetActive(value: true);
+			NoteBtn5.SetActive(true);
 			NoteBtn5.GetComponent<Button>().interactable = true;
-			NoteBtn6.SetActive(value: true);
+			NoteBtn6.SetActive(true);
 			NoteBtn6.GetComponent<Button>().interactable = true;
-			NoteBtn7.SetActive(value: true);
+			NoteBtn7.SetActive(true);
 			NoteBtn7.GetComponent<Button>().interactable = true;
-			NoteBtn8.SetActive(value: true);
+			NoteBtn8.SetActive(true);
 			BuyBookBtn.GetComponent<RectTransform>().localPosition = new Vector2(80f, -458f);
 			break;
 		case 7:
 			NoteBtn2.GetComponent<Button>().interactable = true;
-			NoteBtn3.SetActive(value: true);
+			NoteBtn3.SetActive(true);
 			NoteBtn3.GetComponent<Button>().interactable = true;
-			NoteBtn4.SetActive(value: true);
+			NoteBtn4.SetActive(true);
 			NoteBtn4.GetComponent<Button>().interactable = true;
-			NoteBtn5.SetActive(value: true);
+			NoteBtn5.SetActive(true);
 			NoteBtn5.GetComponent<Button>().interactable = true;
-			NoteBtn6.SetActive(value: true);
+			NoteBtn6.SetActive(true);
 			NoteBtn6.GetComponent<Button>().interactable = true;
-			NoteBtn7.SetActive(value: true);
+			NoteBtn7.SetActive(true);
 			NoteBtn7.GetComponent<Button>().interactable = true;
-			NoteBtn8.SetActive(value: true);
+			NoteBtn8.SetActive(true);
 			NoteBtn8.GetComponent<Button>().interactable = true;
 			// With all seven extra notebooks bought there is nothing left to unlock, so the buy
 			// button is removed.
-			BuyBookBtn.SetActive(value: false);
+			BuyBookBtn.SetActive(false);
 			break;
 		}
 	}
@@ -997,8 +997,8 @@ public class Main_UserWord : MonoBehaviour
 	{
 		SE_AudioPlayer.PlayOneShot(Resources.Load<AudioClip>("Sound/SE/SE_Jump"));
 		Message.ShowBox_NotClose("使用貓金幣" + NotePrice + "解鎖?");
-		Money.text = string.Empty + PlayerPrefs.GetInt("Money", 0);
-		YesNoView.SetActive(value: true);
+		Money.text = "" + PlayerPrefs.GetInt("Money", 0);
+		YesNoView.SetActive(true);
 	}
 
 	public void TapYES()
@@ -1017,7 +1017,7 @@ public class Main_UserWord : MonoBehaviour
 				PlayerPrefs.SetInt("BuyNoteNum", PlayerPrefs.GetInt("BuyNoteNum", 0) + 1);
 				PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - NotePrice);
 				PlayerPrefs.Save();
-				Money.text = string.Empty + PlayerPrefs.GetInt("Money", 0);
+				Money.text = "" + PlayerPrefs.GetInt("Money", 0);
 				if (GameData.UserLanguage == "CN")
 				{
 					Message.ShowBox_AutoClose("解锁成功！");
@@ -1041,7 +1041,7 @@ public class Main_UserWord : MonoBehaviour
 				}
 			}
 			MyProcess = Process.Standby;
-			YesNoView.SetActive(value: false);
+			YesNoView.SetActive(false);
 		}
 	}
 
@@ -1051,7 +1051,7 @@ public class Main_UserWord : MonoBehaviour
 		{
 			SE_AudioPlayer.PlayOneShot(Resources.Load<AudioClip>("Sound/SE/SE_RankSwitch"));
 			Message.CloseBox();
-			YesNoView.SetActive(value: false);
+			YesNoView.SetActive(false);
 		}
 	}
 }
